@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public class ChangeLevel : UnityEngine.MonoBehaviour
+{
+    public void LoadScene(string levelName)
+    {
+        SceneManager.LoadScene(levelName);
+    }
+}
