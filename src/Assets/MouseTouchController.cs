@@ -129,8 +129,9 @@ public class MouseTouchController : MonoBehaviour {
             
             Bounds bounds = mycollider.bounds;
             float scale = (gameObject.tag == "Player") ? m_playerTouchBoxScale : 1.0f;
-            bounds.max = bounds.center + scale * (bounds.max - bounds.center);
-            bounds.min = bounds.center + scale * (bounds.min - bounds.center);
+            Vector3 center = bounds.center;
+            bounds.max = center + scale * (bounds.max - center);
+            bounds.min = center + scale * (bounds.min - center);
 			
 			overMe = bounds.Contains(mousepos);
 		}

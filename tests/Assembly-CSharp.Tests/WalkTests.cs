@@ -65,4 +65,17 @@ public class WalkTests : SceneTest {
 		// its edge met the wall's at 0.7, before the tile step's 0.5
 		Assert.InRange(player.transform.position.x, 0.15f, 0.25f);
 	}
+
+	[Fact]
+	public void ThePlayersTouchBoxGrowsAboutItsCentre () {
+		GameObject player = Room.Build();
+		// a drag from the touch box slides the player one tile step
+		Room.Drag(-1.4f, 0, -1.4f, 2);
+		Host.Run(1);
+		Near(new Vector3(0, 0.5f), player.transform.position);
+
+		Room.Tap(-2, 0.5f);
+		Host.Run(3);
+		Near(new Vector3(-2, 0.5f), player.transform.position);
+	}
 }
