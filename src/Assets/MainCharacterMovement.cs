@@ -172,7 +172,10 @@ public class MainCharacterMovement : MonoBehaviour {
 		m_slideEndPos.y = (Mathf.Floor(m_slideEndPos.y * (1.0f/ConstantsManager.instance.gridSize))) 
 								* ConstantsManager.instance.gridSize;
 		
-		if(m_slidingSpeedUnitsPerSecond != 0.0f){
+		if(m_isAffectedByDragSpeed && m_mouseTouchController.wasClickAndDrag()){
+			//keep the drag's own duration, set in updateDynamicSlide
+		}
+		else if(m_slidingSpeedUnitsPerSecond != 0.0f){
 			m_slidingDurationSeconds = (m_slideEndPos - m_slideStartPos).magnitude / m_slidingSpeedUnitsPerSecond;
 		}
 		else{ //too small, just move it

@@ -60,6 +60,16 @@ public class BoxTests : SceneTest {
 	}
 
 	[Fact]
+	public void QuickDragSlidesTheBoxAsQuicklyWhenDragSpeedCounts () {
+		Room.Build();
+		GameObject box = Box(2, 0);
+		box.GetComponent<PlayerControlledMovement>().m_isAffectedByDragSpeed = true;
+		Room.Drag(2, 0, 3, 0);
+		Host.Run(0.1f);
+		Near(new Vector3(2.5f, 0), box.transform.position);
+	}
+
+	[Fact]
 	public void BoxStaysInsideItsBoundsUnlessUnbounded () {
 		Room.Build();
 		GameObject bounded = Box(2, 0);

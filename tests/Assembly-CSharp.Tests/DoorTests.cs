@@ -28,7 +28,7 @@ public class DoorTests : SceneTest {
 		door.ClosedDoor = closedDoor;
 		GameObject key = Room.Add("Key", 3, 0);
 		key.AddComponent<BoxCollider2D>();
-		key.AddComponent<DestroyonPlayerTrigger_Key>().KeyIcon = icon;
+		key.AddComponent<DestroyOnPlayerTrigger_Key>().KeyIcon = icon;
 
 		Room.Tap(3, 0);
 		Host.Run(3);
@@ -65,10 +65,13 @@ public class DoorTests : SceneTest {
 		Assert.False(closedDoor.GetComponent<AudioSource>().isPlaying);
 	}
 
-	[Fact]
-	public void TheOtherDoorOpensOnAnyTouch () {
-		Room.Build();
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void TheOtherDoorOpensOnAnyTouchOnce (bool keyHeld) {
+		GameObject player = Room.Build();
 		GameObject icon = Room.Add("UI_Key", 0, 0);
+		icon.SetActive(keyHeld);
 		GameObject closedDoor = Doors(0.9f);
 		UnlockTheOtherDoor door = closedDoor.AddComponent<UnlockTheOtherDoor>();
 		door.OpenDoor = m_openDoor;
@@ -79,5 +82,11 @@ public class DoorTests : SceneTest {
 		Near(new Vector3(0.9f, 0), m_openDoor.transform.position);
 		Near(new Vector3(0.9f, 5), closedDoor.transform.position);
 		Assert.True(m_openDoor.GetComponent<Animator>().GetBool("Open"));
+
+		// touched again where it now stands, it stays open
+		Host.Step(1 / 60.0f);
+		player.transform.position = new Vector3(0.9f, 4.2f);
+		Host.Step(1 / 60.0f);
+		Near(new Vector3(0.9f, 0), m_openDoor.transform.position);
 	}
 }

@@ -57,6 +57,20 @@ public class WalkTests : SceneTest {
 	}
 
 	[Fact]
+	public void QuickDragSlidesThePlayerAsQuicklyWhenDragSpeedCounts () {
+		GameObject player = Room.Build();
+		player.GetComponent<MainCharacterMovement>().m_isAffectedByDragSpeed = true;
+		Room.Drag(0, 0, 0, 2);
+		Host.Run(0.1f);
+		Near(new Vector3(0, 0.5f), player.transform.position);
+
+		// a walk keeps its own speed
+		Room.Tap(3, 0.5f);
+		Host.Run(1);
+		Assert.InRange(player.transform.position.x, 0.9f, 1.1f);
+	}
+
+	[Fact]
 	public void SlideStopsWhenThePlayerMeetsAnotherCollider () {
 		GameObject player = Room.Build();
 		Room.Add("Wall", 1.2f, 0).AddComponent<BoxCollider2D>();

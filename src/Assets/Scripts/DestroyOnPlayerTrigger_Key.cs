@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 //Script for destroying the key on collision with player, enabling the icon and triggering the lock so it can be open
 
 
-public class DestroyonPlayerTrigger_Key : MonoBehaviour {
+public class DestroyOnPlayerTrigger_Key : MonoBehaviour {
     //Components
 
     public GameObject KeyIcon;

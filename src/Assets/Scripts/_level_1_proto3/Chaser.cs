@@ -25,7 +25,7 @@ public class Chaser : MonoBehaviour {
 		{
 			step = -step;
 		}
-		transform.position = transform.position + towardPlayer * step;
+		transform.position = transform.position + (Vector3)(towardPlayer * step);
 	}
 
 	public void suddenlyImScared()

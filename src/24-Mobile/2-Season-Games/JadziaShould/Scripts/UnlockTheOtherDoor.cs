@@ -5,6 +5,7 @@ public class UnlockTheOtherDoor : MonoBehaviour {
 
 	public GameObject OpenDoor;
 	public GameObject ClosedDoor;
+	bool firedOnce;
 	Animator anim;
 	void Start()
 	{
@@ -19,10 +20,12 @@ public class UnlockTheOtherDoor : MonoBehaviour {
 
 
 	void OnCollisionEnter2D (Collision2D who)
-	{ 
+	{ if (firedOnce == false)
 		{
+			firedOnce = true;
 			GameObject HideKey = GameObject.Find ("UI_Key");		
-			HideKey.SetActive (false);
+			if (HideKey != null)
+				HideKey.SetActive (false);
 
 			float iX = OpenDoor.transform.position.x;
 			float iY = OpenDoor.transform.position.y;
