@@ -101,7 +101,7 @@ public class MainCharacterMovement : MonoBehaviour {
 			
 			Vector2 offset = constrainDragOffset(endpos - startpos);
 			
-			startSlide((Vector2)offset);
+			startSlide(offset);
 			
 			m_mouseTouchController.reset();
 		}
@@ -192,8 +192,7 @@ public class MainCharacterMovement : MonoBehaviour {
 		float slidePos = m_slidingDurationSeconds > 0.0f
 			? Mathf.Clamp(m_slidingElapsedTimeSeconds / m_slidingDurationSeconds, 0.0f, 1.0f)
 			: 1.0f;
-		float s = slidePos;
-		Vector3 pos = m_slideStartPos * (1.0f - s) + m_slideEndPos * (s);
+		Vector3 pos = m_slideStartPos * (1.0f - slidePos) + m_slideEndPos * slidePos;
 		return pos;
 	}
 	
@@ -229,8 +228,7 @@ public class MainCharacterMovement : MonoBehaviour {
 		m_mouseTouchController.getDragStartAndEndTimesInSeconds(out dragStartTimeSeconds, 
                                                                 out dragEndTimeSeconds);
 		if(m_isAffectedByDragSpeed && dragEndTimeSeconds > dragStartTimeSeconds){
-			float dragSpeed = dragEndTimeSeconds - dragStartTimeSeconds;
-			m_slidingDurationSeconds = dragSpeed;
+			m_slidingDurationSeconds = dragEndTimeSeconds - dragStartTimeSeconds;
 		}
 		
 		Vector3 dragStartPos, dragEndPos;
@@ -259,7 +257,7 @@ public class MainCharacterMovement : MonoBehaviour {
 				else{
 					diff = Vector3.Dot(diff, Vector3.up) * Vector3.up;
 				}
-				startSlide((Vector2)diff);
+				startSlide(diff);
 			}
 		}
 	}

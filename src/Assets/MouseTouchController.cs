@@ -121,7 +121,7 @@ public class MouseTouchController : MonoBehaviour {
 	}
 	
 	public bool isMouseOver(){
-		Vector2 mousepos =(Vector2) MouseTouchController.mouseToWorld();
+		Vector2 mousepos = MouseTouchController.mouseToWorld();
         BoxCollider2D mycollider = gameObject.GetComponent<BoxCollider2D>();
         
 		bool overMe = true;

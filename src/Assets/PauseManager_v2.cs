@@ -6,7 +6,7 @@ public class PauseManager_v2 : MonoBehaviour {
     {
         Debug.Log("Continue button pressed");
         GameObject PauseButton = GameObject.Find("PauseButton(Gear)");
-        bool isPaused = PauseButton.GetComponent<PauseMenu>().togglePause();
+        PauseButton.GetComponent<PauseMenu>().togglePause();
     }
 
     public void QuitGame()

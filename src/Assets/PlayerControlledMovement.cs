@@ -110,7 +110,7 @@ public class PlayerControlledMovement : MonoBehaviour {
 			
 			Vector2 offset = constrainDragOffset(endpos - startpos);
 			
-			startSlide((Vector2)offset);
+			startSlide(offset);
 			
 			m_mouseTouchController.reset();
 		}
@@ -236,8 +236,7 @@ public class PlayerControlledMovement : MonoBehaviour {
 		m_mouseTouchController.getDragStartAndEndTimesInSeconds(out dragStartTimeSeconds, 
                                                                 out dragEndTimeSeconds);
 		if(m_isAffectedByDragSpeed && dragEndTimeSeconds > dragStartTimeSeconds){
-			float dragSpeed = dragEndTimeSeconds - dragStartTimeSeconds;
-			m_slidingDurationSeconds = dragSpeed;
+			m_slidingDurationSeconds = dragEndTimeSeconds - dragStartTimeSeconds;
 		}
 		
 		Vector3 dragStartPos, dragEndPos;

@@ -17,8 +17,7 @@ public class ReachableCircleResizer : MonoBehaviour {
         this.gameObject.transform.position = this.gameObject.transform.parent.gameObject.transform.position;
 		
 		SpriteRenderer myRenderer = gameObject.GetComponent<SpriteRenderer>();
-		Color newcolor = myRenderer.color;
-		newcolor = m_reachableHaloColor;
+		Color newcolor = m_reachableHaloColor;
 		newcolor.a = movementController.m_needsToBeCloseToPlayer ? m_haloOpacity : 0.0f;
 		myRenderer.color = newcolor;
 		

@@ -39,9 +39,7 @@ public class DestroyOnPlayerTrigger_Key : MonoBehaviour {
 			//sets the ClosedDoors bool to open, allowing the door to be Tapped and open
 
 			 
-			bool CDoorOpenBool = theClosedDoor.GetComponent<UnlockTheDoor>().isKeyActive;
-			CDoorOpenBool = true;
-			theClosedDoor.GetComponent<UnlockTheDoor>().isKeyActive = CDoorOpenBool;
+			theClosedDoor.GetComponent<UnlockTheDoor>().isKeyActive = true;
 
 			//makes the text disappear
 			

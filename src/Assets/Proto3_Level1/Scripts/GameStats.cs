@@ -34,7 +34,7 @@ public class GameStats {
 
         // The avoid division by 0, min of 1 for moves is used
         // The lower the moves, the higher the number
-        return 1.0f / Mathf.Max((float)amtMoves, 1.0f);
+        return 1.0f / Mathf.Max(amtMoves, 1.0f);
     }
 
     // Maxize points by calling this at the end

@@ -61,9 +61,8 @@ public class BellTap : MonoBehaviour {
         gameObject.GetComponent<AudioSource>().Play();
 
         // trigger the affected object
-        bool blah = true;
         Debug.Log("changing bool to true");
-        m_bellTriggersThisObject.GetComponent<BellAffectsThis>().affectedBool = blah;
+        m_bellTriggersThisObject.GetComponent<BellAffectsThis>().affectedBool = true;
 
         m_cooldownSecondsLeft = m_cooldownIntervalSeconds;
 
