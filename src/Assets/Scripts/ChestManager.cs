@@ -47,8 +47,8 @@ public class ChestManager : MonoBehaviour {
         GameObject StairbarrierObject = GameObject.Find("StairBarrier");
         Destroy(StairbarrierObject);
 
-        GameObject StairbarrierObject2 = GameObject.Find("BackToFloor1");
-        StairbarrierObject2.transform.position = new Vector3(5.5f,3.3f,0);
+        GameObject BackToFloor1Object = GameObject.Find("BackToFloor1");
+        BackToFloor1Object.transform.position = new Vector3(5.5f,3.3f,0);
 
 		Debug.Log("You can go back downstairs now");
     }

@@ -27,14 +27,14 @@ public class UnlockTheOtherDoor : MonoBehaviour {
 			if (HideKey != null)
 				HideKey.SetActive (false);
 
-			float iX = OpenDoor.transform.position.x;
-			float iY = OpenDoor.transform.position.y;
+			float openX = OpenDoor.transform.position.x;
+			float openY = OpenDoor.transform.position.y;
 
-			float xX = ClosedDoor.transform.position.x;
-			float xY = ClosedDoor.transform.position.y;
+			float closedX = ClosedDoor.transform.position.x;
+			float closedY = ClosedDoor.transform.position.y;
 
-			OpenDoor.transform.position = new Vector3 (xX, xY);
-			ClosedDoor.transform.position = new Vector3 (iX, iY);
+			OpenDoor.transform.position = new Vector3 (closedX, closedY);
+			ClosedDoor.transform.position = new Vector3 (openX, openY);
 
 			anim.SetBool ("Open", true);
 
